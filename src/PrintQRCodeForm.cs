@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.Utils;
 using Regent.Generic;
 using Regent.Generic.GlobalRegent;

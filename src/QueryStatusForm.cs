@@ -65,7 +65,8 @@ namespace Torvoza.Eip
 
         private void btnGetRed_Click(object sender, EventArgs e)
         {
-
+            SetRedBill setRedBill = new SetRedBill();
+            setRedBill.ShowDialog();
         }
 
         protected override void Dispose(bool disposing)

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using Regent.Business;
 using Regent.Generic.GlobalRegent;
 using Torvoza.Controls;
 using Torvoza.Core;
