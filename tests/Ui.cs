@@ -54,65 +54,51 @@ namespace Torvoza.Eip.Tests
             Exception failure = null;
             int next = 0;
             DateTime deadline = DateTime.Now.AddSeconds(20);
-            ThreadExceptionHandler(e => failure = failure ?? e, () =>
+            System.Threading.ThreadExceptionEventHandler recordFailure = (sender, e) => failure = failure ?? e.Exception;
+            Application.ThreadException += recordFailure;
+            using (Timer timer = new Timer { Interval = 50 })
             {
-                using (Timer timer = new Timer { Interval = 50 })
+                timer.Tick += delegate
                 {
-                    timer.Tick += delegate
+                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                    if (next < _steps.Count && failure == null && DateTime.Now < deadline)
                     {
-                        Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                        if (next < _steps.Count && failure == null && DateTime.Now < deadline)
+                        if (form != null && _steps[next].Key(form))
                         {
-                            if (form != null && _steps[next].Key(form))
+                            Action<Form> act = _steps[next++].Value;
+                            form.BeginInvoke((Action)(() =>
                             {
-                                Action<Form> act = _steps[next++].Value;
-                                form.BeginInvoke((Action)(() =>
+                                try
                                 {
-                                    try
-                                    {
-                                        act(form);
-                                    }
-                                    catch (Exception ex)
-                                    {
-                                        failure = failure ?? ex;
-                                    }
-                                }));
-                            }
-                            return;
+                                    act(form);
+                                }
+                                catch (Exception ex)
+                                {
+                                    failure = failure ?? ex;
+                                }
+                            }));
                         }
-                        if (form != null && DateTime.Now > deadline.AddSeconds(5))
-                        {
-                            failure = failure ?? new TimeoutException("a window would not close");
-                            form.Dispose();
-                        }
-                        else if (form != null)
-                        {
-                            form.BeginInvoke((Action)form.Close);
-                        }
-                    };
-                    timer.Start();
-                    Application.Run(start);
-                }
-            });
+                        return;
+                    }
+                    if (form != null && DateTime.Now > deadline.AddSeconds(5))
+                    {
+                        failure = failure ?? new TimeoutException("a window would not close");
+                        form.Dispose();
+                    }
+                    else if (form != null)
+                    {
+                        form.BeginInvoke((Action)form.Close);
+                    }
+                };
+                timer.Start();
+                Application.Run(start);
+            }
+            Application.ThreadException -= recordFailure;
             if (failure != null)
             {
                 throw new Exception("failed at step " + next, failure);
             }
             Assert.True(next == _steps.Count, "step " + next + " found no window to act on");
-        }
-
-        private static void ThreadExceptionHandler(Action<Exception> record, Action body)
-        {
-            System.Threading.ThreadExceptionEventHandler handler = (sender, e) => record(e.Exception);
-            Application.ThreadException += handler;
-            try
-            {
-                body();
-            }
-            finally
-            {
-                Application.ThreadException -= handler;
-            }
         }
 
         public static T Find<T>(Control root, string name) where T : Control
