@@ -115,7 +115,7 @@ namespace Torvoza.Controls
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "SelectForm";
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "选择";
             this.Load += new EventHandler(this.SelectForm_Load);
             this.panel1.ResumeLayout(false);

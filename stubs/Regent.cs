@@ -5,7 +5,9 @@
 using System;
 using System.Configuration;
 using System.Data;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -16,6 +18,8 @@ namespace Regent.Windows
 {
     public class FormDialogRegent : Form
     {
+        private SizeF tableScale = new SizeF(1F, 1F);
+
         /// <summary>
         /// Windows Forms does not validate a modal dialog's controls when the dialog closes; Mono does,
         /// through this method. The host's dialogs close as they do on Windows.
@@ -23,6 +27,39 @@ namespace Regent.Windows
         public override bool ValidateChildren()
         {
             return Modal || base.ValidateChildren();
+        }
+
+        /// <summary>
+        /// Windows Forms auto-scales a TableLayoutPanel's Absolute column and row styles, and the margins of
+        /// controls, with the form; Mono scales only the controls' bounds. The host's dialogs keep the factor
+        /// and scale their tables once on load, after their controls, so that no cell squeezes a control.
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            tableScale = new SizeF(tableScale.Width * factor.Width, tableScale.Height * factor.Height);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            foreach (TableLayoutPanel table in Controls.OfType<TableLayoutPanel>())
+            {
+                foreach (ColumnStyle column in table.ColumnStyles.Cast<ColumnStyle>().Where(style => style.SizeType == SizeType.Absolute))
+                {
+                    column.Width *= tableScale.Width;
+                }
+                foreach (RowStyle row in table.RowStyles.Cast<RowStyle>().Where(style => style.SizeType == SizeType.Absolute))
+                {
+                    row.Height *= tableScale.Height;
+                }
+                foreach (Control control in table.Controls)
+                {
+                    Padding margin = control.Margin;
+                    control.Margin = new Padding((int)Math.Round(margin.Left * tableScale.Width), (int)Math.Round(margin.Top * tableScale.Height), (int)Math.Round(margin.Right * tableScale.Width), (int)Math.Round(margin.Bottom * tableScale.Height));
+                }
+            }
+            tableScale = new SizeF(1F, 1F);
+            base.OnLoad(e);
         }
     }
 
@@ -131,12 +168,19 @@ namespace Regent.Print
 {
     public class ModulePrint
     {
+        /// <summary>
+        /// Shows the receipt; its button, captioned with the title, prints it as DirectPrint does.
+        /// </summary>
         public static void ShowPrintPreview(string template, string printer, DataSet data, string title)
         {
             using (Form preview = new Form { Text = title, StartPosition = FormStartPosition.CenterScreen, ShowInTaskbar = false })
             {
                 preview.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, Text = Render(template, data) });
-                preview.ShowDialog();
+                preview.Controls.Add(new Button { Text = title, Dock = DockStyle.Bottom, DialogResult = DialogResult.OK });
+                if (preview.ShowDialog() == DialogResult.OK)
+                {
+                    DirectPrint(template, printer, data);
+                }
             }
         }
 

@@ -134,7 +134,7 @@ namespace Torvoza.Eip.Tests
         }
 
         [Fact]
-        public void Issue_WithPosPrintView_PreviewsTheReceiptInstead()
+        public void Issue_WithPosPrintView_PreviewsTheReceiptThatOnlyItsPrintButtonPrints()
         {
             Db.Check("C001", 12.5M);
             Db.Option("", "PosPrintView", "1");
@@ -144,10 +144,17 @@ namespace Torvoza.Eip.Tests
                 {
                     preview = f.Controls.OfType<TextBox>().Single().Text;
                     f.Close();
-                }).Run(new PrintQRCodeForm());
+                })
+                .On<PrintQRCodeForm>(f =>
+                {
+                    Assert.Empty(Db.Receipts());
+                    Ui.Click(f, "btnReprint");
+                })
+                .On(f => f.Text == "打印", f => Ui.Click(f.Controls.OfType<Button>().Single(b => b.Text == "打印")))
+                .Run(new PrintQRCodeForm());
 
             Assert.Contains("BillID: C001", preview);
-            Assert.Empty(Db.Receipts());
+            Assert.Equal(preview, Assert.Single(Db.Receipts()));
         }
 
         [Fact]
