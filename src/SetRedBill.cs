@@ -30,15 +30,17 @@ namespace Torvoza.Eip
             // the reversed bill together as one pair.
             BusinessCommon.AddFilter("QueryType", 0, table);
             dt = Invoice.QueryRedBill(param).Tables[0];
-            SelectForm fm = new SelectForm();
-            fm.FilterTable = dt;
-            fm.FieldList = new string[] { "BillID", "BillDate", "Manual_ID", "VIP", "SourceBillID" };
-            fm.FieldCaptionList = new string[] { "单号", "日期", "手工单号", "VIP", "冲红核销单号" };
-            if(fm.ShowDialog()==DialogResult.OK)
+            using (SelectForm fm = new SelectForm())
             {
-                DataRow dr = fm.DataRowReturn;
-                txtCheckID.Text = dr["BillID"].ToString();
-                txtRedCheckID.Text = dr["SourceBillID"].ToString();
+                fm.FilterTable = dt;
+                fm.FieldList = new string[] { "BillID", "BillDate", "Manual_ID", "VIP", "SourceBillID" };
+                fm.FieldCaptionList = new string[] { "单号", "日期", "手工单号", "VIP", "冲红核销单号" };
+                if(fm.ShowDialog()==DialogResult.OK)
+                {
+                    DataRow dr = fm.DataRowReturn;
+                    txtCheckID.Text = dr["BillID"].ToString();
+                    txtRedCheckID.Text = dr["SourceBillID"].ToString();
+                }
             }
         }
 
@@ -103,15 +105,17 @@ namespace Torvoza.Eip
             BusinessCommon.AddFilter("UserNo", GlobalRegentObject.UserID, table);
             BusinessCommon.AddFilter("QueryType", 1, table);
             dt = Invoice.QueryRedBill(param).Tables[0];
-            SelectForm fm = new SelectForm();
-            fm.FilterTable = dt;
-            fm.FieldList = new string[] { "BillID", "BillDate", "Manual_ID", "VIP", "SourceBillID" };
-            fm.FieldCaptionList = new string[] { "单号", "日期", "手工单号", "VIP", "冲红充值单号" };
-            if (fm.ShowDialog() == DialogResult.OK)
+            using (SelectForm fm = new SelectForm())
             {
-                DataRow dr = fm.DataRowReturn;
-                txtVipAddValueID.Text = dr["BillID"].ToString();
-                txtRedVipAddValueID.Text = dr["SourceBillID"].ToString();
+                fm.FilterTable = dt;
+                fm.FieldList = new string[] { "BillID", "BillDate", "Manual_ID", "VIP", "SourceBillID" };
+                fm.FieldCaptionList = new string[] { "单号", "日期", "手工单号", "VIP", "冲红充值单号" };
+                if (fm.ShowDialog() == DialogResult.OK)
+                {
+                    DataRow dr = fm.DataRowReturn;
+                    txtVipAddValueID.Text = dr["BillID"].ToString();
+                    txtRedVipAddValueID.Text = dr["SourceBillID"].ToString();
+                }
             }
         }
 
@@ -173,18 +177,20 @@ namespace Torvoza.Eip
             BusinessCommon.AddFilter("UserNo", GlobalRegentObject.UserID, table);
             BusinessCommon.AddFilter("QueryType", 2, table);
             dt = Invoice.QueryRedBill(param).Tables[0];
-            SelectForm fm = new SelectForm();
-            fm.FilterTable = dt;
-            fm.FieldList = new string[] { "BillID", "BillDate", "Manual_ID", "VIP", "CancelBillID" };
-            fm.FieldCaptionList = new string[] { "冲红核销单号", "日期", "手工单号", "VIP", "核销单号" };
-            if (fm.ShowDialog() == DialogResult.OK)
+            using (SelectForm fm = new SelectForm())
             {
-                DataRow dr = fm.DataRowReturn;
-                // Picking from the reversal side fills both fields from a single row, so no
-                // validation runs for the settlement bill. The checks in btnOK_Click are the only
-                // ones applied to this pair.
-                txtCheckID.Text = dr["CancelBillID"].ToString();
-                txtRedCheckID.Text = dr["BillID"].ToString();
+                fm.FilterTable = dt;
+                fm.FieldList = new string[] { "BillID", "BillDate", "Manual_ID", "VIP", "CancelBillID" };
+                fm.FieldCaptionList = new string[] { "冲红核销单号", "日期", "手工单号", "VIP", "核销单号" };
+                if (fm.ShowDialog() == DialogResult.OK)
+                {
+                    DataRow dr = fm.DataRowReturn;
+                    // Picking from the reversal side fills both fields from a single row, so no
+                    // validation runs for the settlement bill. The checks in btnOK_Click are the only
+                    // ones applied to this pair.
+                    txtCheckID.Text = dr["CancelBillID"].ToString();
+                    txtRedCheckID.Text = dr["BillID"].ToString();
+                }
             }
         }
         #endregion
@@ -201,17 +207,19 @@ namespace Torvoza.Eip
             BusinessCommon.AddFilter("UserNo", GlobalRegentObject.UserID, table);
             BusinessCommon.AddFilter("QueryType", 3, table);
             dt = Invoice.QueryRedBill(param).Tables[0];
-            SelectForm fm = new SelectForm();
-            fm.FilterTable = dt;
-            fm.FieldList = new string[] { "BillID", "BillDate", "Manual_ID", "VIP", "CancelBillID" };
-            fm.FieldCaptionList = new string[] { "冲红充值单号", "日期", "手工单号", "VIP", "充值单" };
-            if (fm.ShowDialog() == DialogResult.OK)
+            using (SelectForm fm = new SelectForm())
             {
-                DataRow dr = fm.DataRowReturn;
-                // Same as the settlement picker: both fields come from a single row and are
-                // checked only in btnOK_Click.
-                txtVipAddValueID.Text = dr["CancelBillID"].ToString();
-                txtRedVipAddValueID.Text = dr["BillID"].ToString();
+                fm.FilterTable = dt;
+                fm.FieldList = new string[] { "BillID", "BillDate", "Manual_ID", "VIP", "CancelBillID" };
+                fm.FieldCaptionList = new string[] { "冲红充值单号", "日期", "手工单号", "VIP", "充值单" };
+                if (fm.ShowDialog() == DialogResult.OK)
+                {
+                    DataRow dr = fm.DataRowReturn;
+                    // Same as the settlement picker: both fields come from a single row and are
+                    // checked only in btnOK_Click.
+                    txtVipAddValueID.Text = dr["CancelBillID"].ToString();
+                    txtRedVipAddValueID.Text = dr["BillID"].ToString();
+                }
             }
         }
         #endregion

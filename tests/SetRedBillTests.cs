@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -82,32 +84,43 @@ namespace Torvoza.Eip.Tests
         {
             string[] captions = null;
             string[][] filled = new string[4][];
+            List<SelectForm> pickers = new List<SelectForm>();
+            int disposed = 0;
+            Action<SelectForm> choose = s =>
+            {
+                pickers.Add(s);
+                Choose(s);
+            };
             Open()
                 .On<SetRedBill>(d => Pick(d, "txtCheckID"))
                 .On<SelectForm>(s =>
                 {
                     captions = Ui.Find<GridControl>(s, "dgGrid").Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).ToArray();
-                    Choose(s);
+                    choose(s);
                 })
                 .On<SetRedBill>(d =>
                 {
                     filled[0] = Boxes(d);
                     Pick(d, "txtRedCheckID");
                 })
-                .On<SelectForm>(Choose)
+                .On<SelectForm>(choose)
                 .On<SetRedBill>(d =>
                 {
                     filled[1] = Boxes(d);
                     Pick(d, "txtVipAddValueID");
                 })
-                .On<SelectForm>(Choose)
+                .On<SelectForm>(choose)
                 .On<SetRedBill>(d =>
                 {
                     filled[2] = Boxes(d);
                     Pick(d, "txtRedVipAddValueID");
                 })
-                .On<SelectForm>(Choose)
-                .On<SetRedBill>(d => filled[3] = Boxes(d))
+                .On<SelectForm>(choose)
+                .On<SetRedBill>(d =>
+                {
+                    filled[3] = Boxes(d);
+                    disposed = pickers.Count(p => p.IsDisposed);
+                })
                 .Run(new PrintQRCodeForm());
 
             Assert.Equal(new[] { "单号", "日期", "手工单号", "VIP", "冲红核销单号" }, captions);
@@ -115,6 +128,8 @@ namespace Torvoza.Eip.Tests
             Assert.Equal(new[] { "C002", "C001", "", "" }, filled[1]);
             Assert.Equal(new[] { "", "", "V002", "V001" }, filled[2]);
             Assert.Equal(new[] { "", "", "V002", "V001" }, filled[3]);
+            // Each picker is disposed once it has closed.
+            Assert.Equal(4, disposed);
         }
 
         [Fact]
