@@ -113,10 +113,9 @@ namespace Torvoza.Eip
             {
                 // BillType is compared against the literal settlement-bill caption; any other
                 // value, including empty, is handled as a member top-up bill (type 1).
-                var data = row;
                 DataTable dataTable = null;
-                billID = data["BillID"].ToString();
-                if (data["BillType"].ToString() == "核销单")
+                billID = row["BillID"].ToString();
+                if (row["BillType"].ToString() == "核销单")
                 {
                     intBillType = 0;
                     // A bill with any row in InvoiceData is treated as already invoiced and is
@@ -134,8 +133,8 @@ namespace Torvoza.Eip
                     DevExpress.XtraEditors.XtraMessageBox.Show("当前单据存在开票信息,不允许重复开票!", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     return;
                 }
-                Quantity = Torvoza.Core.ConvertService.ConvertToDecimal(data["Quantity"]);
-                Amount = Torvoza.Core.ConvertService.ConvertToDecimal(data["Amount"]);
+                Quantity = Torvoza.Core.ConvertService.ConvertToDecimal(row["Quantity"]);
+                Amount = Torvoza.Core.ConvertService.ConvertToDecimal(row["Amount"]);
             }
             try
             {
